@@ -10,7 +10,7 @@ namespace MT3Q4
         static void Main(string[] args)
         {
             // Path is relative to the working directory, two levels up.
-            XDocument xmlDoc = XDocument.Load(@"..\..\Dist.xml");
+            XDocument xmlDoc = XDocument.Load("../../Dist.xml");
             Console.Write(xmlDoc.ToString());
 
             Console.Write("\n\n");

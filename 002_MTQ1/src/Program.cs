@@ -10,7 +10,7 @@ namespace MT_Q1
         static void Main(string[] args)
         {
             // Path is relative to the working directory.
-            XDocument xd = XDocument.Load("..\\..\\Qual.xml");
+            XDocument xd = XDocument.Load("../../Qual.xml");
             Console.Write(xd.ToString());
             Console.Write("\n\n");
 

@@ -27,7 +27,7 @@ namespace MT1Q1b
     {
       Program p = new Program();
       // Relative path resolves from the working directory, two levels up.
-      Program.readMetaData(@"..\..\Qual.xml");
+      Program.readMetaData("../../Qual.xml");
 
       Console.Write("\n\n");
     }

@@ -50,7 +50,7 @@ namespace MT1Q4
             // add files on the path to the list of files
             foreach (string file in locals)
             {
-                // Relative paths such as "..\\.." are resolved against the current working
+                // Relative paths such as "../.." are resolved against the current working
                 // directory.
                 files.Add(Path.GetFullPath(file));
             }
@@ -81,7 +81,7 @@ namespace MT1Q4
 
             // This path is two levels above the working directory, which is not necessarily where
             // the executable is located.
-            List<string> found = ff.getFiles("..\\..", true);    // recursive
+            List<string> found = ff.getFiles("../..", true);    // recursive
 
             // display all files found in this program
             foreach (string file in found)

@@ -8,7 +8,7 @@ namespace MT4Q6
     {
         static void Main(string[] args)
         {
-            var graph = XDocument.Load("..\\..\\Graph.xml");
+            var graph = XDocument.Load("../../Graph.xml");
             Console.Write(graph.ToString());
             Console.Write("\n\n");
 
