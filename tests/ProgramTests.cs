@@ -45,45 +45,45 @@ namespace Tests
             return output.ToString();
         }
 
-        // Runs the program of a numbered folder, such as 001_MT3Q4, on the data that the folder ships.
+        // Runs the program of a folder, such as MT3Q4, on the data that the folder ships.
         static string run(string folder)
         {
-            return run(folder.Substring(4), Path.Combine(root, folder));
+            return run(folder, Path.Combine(root, folder));
         }
 
         [Fact]
         public void MT3Q4_lists_each_file_with_its_function_children_in_pairs()
         {
             Assert.Contains("\n  Parser.cs\n    parse 42\n    nextToken 17\n  Display.cs\n    show 12\n\n",
-                run("001_MT3Q4"));
+                run("MT3Q4"));
         }
 
         [Fact]
         public void MTQ1_lists_each_file_with_name_cc_and_size_of_its_functions()
         {
             Assert.Contains("\n  Parser.cs\n    parse\n      8\n      42\n    nextToken\n      3\n      17"
-                + "\n  Display.cs\n    show\n      2\n      12\n\n", run("002_MTQ1"));
+                + "\n  Display.cs\n    show\n      2\n      12\n\n", run("MTQ1"));
         }
 
         [Fact]
         public void MT1Q1b_lists_the_filenames_then_the_functions_of_the_first()
         {
             Assert.Equal("\n  filename Parser.csparsenextToken\n  filename Display.csshow"
-                + "\n  function parse\n  function nextToken\n\n", run("003_MT1Q1b"));
+                + "\n  function parse\n  function nextToken\n\n", run("MT1Q1b"));
         }
 
         [Fact]
         public void MT1Q4_lists_the_files_two_levels_up_with_nested_ones()
         {
-            string output = run("004_MT1Q4");
-            Assert.Contains("\n  " + Path.Combine(root, "004_MT1Q4", "MT1Q4.csproj") + "\n", output);
-            Assert.Contains("\n  " + Path.Combine(root, "004_MT1Q4", "src", "Program.cs") + "\n", output);
+            string output = run("MT1Q4");
+            Assert.Contains("\n  " + Path.Combine(root, "MT1Q4", "MT1Q4.csproj") + "\n", output);
+            Assert.Contains("\n  " + Path.Combine(root, "MT1Q4", "src", "Program.cs") + "\n", output);
         }
 
         [Fact]
         public void MT2Q5_prints_the_QualOut_document()
         {
-            XElement file = XElement.Parse(run("005_MT2Q5")).Element("file");
+            XElement file = XElement.Parse(run("MT2Q5")).Element("file");
             Assert.Equal("file1.cs", file.Element("name").Value);
             Assert.Equal(new[] { "fun1 8 23", "fun2 5 42" },
                 file.Elements("function").Select(f => string.Join(" ", f.Elements().Select(e => e.Value))));
@@ -92,14 +92,14 @@ namespace Tests
         [Fact]
         public void MT4Q1_subscriber_prints_the_published_message()
         {
-            Assert.Equal("\n  a notification msg\n\n", run("006_MT4Q1"));
+            Assert.Equal("\n  a notification msg\n\n", run("MT4Q1"));
         }
 
         [Fact]
         public void MT4Q4_walks_the_graph_from_v1_to_v3()
         {
             Assert.Equal("\n  first vertex has value v1\n  next vertex has value v2\n  next vertex has value v3\n\n",
-                run("007_MT4Q4"));
+                run("MT4Q4"));
         }
 
         [Fact]
@@ -107,7 +107,7 @@ namespace Tests
         {
             Assert.Contains("\n  vertex id is 1\n  vertex value is v1\n  child is 2"
                 + "\n  vertex id is 2\n  vertex value is v2\n  child is 3"
-                + "\n  vertex id is 3\n  vertex value is v3\n  child is 1\n\n", run("008_MT4Q6"));
+                + "\n  vertex id is 3\n  vertex value is v3\n  child is 1\n\n", run("MT4Q6"));
         }
 
         [Fact]
