@@ -15,29 +15,29 @@ namespace MT3Q4
 
             Console.Write("\n\n");
 
-            IEnumerable<XElement> xElem1 =
+            IEnumerable<XElement> files =
                 from e in xmlDoc.Elements("DistInput").Elements("file")
                 select e;
 
-            foreach (XElement e in xElem1)
+            foreach (XElement e in files)
             {
-                IEnumerable<XElement> xElem2 =
+                IEnumerable<XElement> fileNames =
                     from e2 in e.Elements("filename")
                     select e2;
                 // ElementAt(0) throws if a file element has no filename child.
-                Console.Write("\n  {0}", xElem2.ElementAt(0).Value);
+                Console.Write("\n  {0}", fileNames.ElementAt(0).Value);
 
-                IEnumerable<XElement> xElem5 =
-                    from e5 in e.Elements("function").Elements()
-                    select e5;
+                IEnumerable<XElement> funcChildren =
+                    from e2 in e.Elements("function").Elements()
+                    select e2;
 
                 // Children are printed in pairs; integer division drops an odd last one, so 5
                 // children give 2 pairs.
-                int n = xElem5.Count() / 2;
+                int n = funcChildren.Count() / 2;
                 for (int i = 0; i < n; i++)
                 {
-                    Console.Write("\n    {0}", xElem5.ElementAt(2*i).Value);
-                    Console.Write(" {0}", xElem5.ElementAt(2 * i + 1).Value);
+                    Console.Write("\n    {0}", funcChildren.ElementAt(2*i).Value);
+                    Console.Write(" {0}", funcChildren.ElementAt(2 * i + 1).Value);
                 }
             }
 
