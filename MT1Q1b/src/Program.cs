@@ -10,7 +10,7 @@ namespace MT1Q1b
     {
       // 读取Qual.xml
       XDocument doc = XDocument.Load(filename);
-      // 注意doc隐含的QualOut轮元素
+      // 注意doc隐含的QualOut根元素
       ParseXml.display(
         ParseXml.select(doc, "filename")
         );
@@ -25,7 +25,6 @@ namespace MT1Q1b
     }
     static void Main(string[] args)
     {
-      Program p = new Program();
       // Relative path resolves from the working directory, two levels up.
       Program.readMetaData("../../Qual.xml");
 
